@@ -1,0 +1,11 @@
+namespace ShipBattleChallenge.Model.Enums
+{
+    /// <summary>
+    /// Tells the two competitors in a match apart.
+    /// </summary>
+    public enum PlayerNumber
+    {
+        PlayerOne,
+        PlayerTwo
+    }
+}

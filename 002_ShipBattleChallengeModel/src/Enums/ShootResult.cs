@@ -1,0 +1,12 @@
+namespace ShipBattleChallenge.Model.Enums
+{
+    /// <summary>
+    /// The outcome of one shot, which is passed back to the shooter.
+    /// </summary>
+    public enum ShootResult
+    {
+        Mishit = 1,
+        Hit = 2,
+        HitAndDestroyed = 3
+    }
+}
