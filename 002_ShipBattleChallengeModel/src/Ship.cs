@@ -56,9 +56,9 @@ namespace ShipBattleChallenge.Model
                 // The other ship's parts are tested against this ship's span widened by
                 // minDistanse on every side. For example, a horizontal Destroyer at X=2 with
                 // minDistanse 1 clashes with any part whose X is in 1..5.
-                if (p.X <= X + (Orientation == ShipOrientation.Horizontal ? (int)ShipType : 0) - 1 + minDistanse && p.X >= X - minDistanse)
+                if (p.X <= X + (Orientation == ShipOrientation.Horizontal ? (int)ShipType : 1) - 1 + minDistanse && p.X >= X - minDistanse)
                 {
-                    if (p.Y <= Y + (Orientation == ShipOrientation.Vertical ? (int)ShipType : 0) - 1 + minDistanse && p.Y >= Y - minDistanse)
+                    if (p.Y <= Y + (Orientation == ShipOrientation.Vertical ? (int)ShipType : 1) - 1 + minDistanse && p.Y >= Y - minDistanse)
                     {
                         colision = true;
                     }

@@ -17,15 +17,15 @@ namespace ShipBattleChallenge.Sample.Horizontal
         public ShipsList GenerateShipsList()
         {
             var list = new ShipsList();
-            var ship = new Ship(1, 0, ShipOrientation.Vertical, ShipType.Small);
+            var ship = new Ship(1, 0, ShipOrientation.Vertical, ShipType.Submarine);
             list.AddShip(ship);
-            ship = new Ship(3, 0, ShipOrientation.Vertical, ShipType.Medium);
+            ship = new Ship(3, 0, ShipOrientation.Vertical, ShipType.Cruisier);
             list.AddShip(ship);
-            ship = new Ship(5, 0, ShipOrientation.Vertical, ShipType.Large);
+            ship = new Ship(5, 0, ShipOrientation.Vertical, ShipType.Destroyer);
             list.AddShip(ship);
-            ship = new Ship(7, 0, ShipOrientation.Vertical, ShipType.ExtraLarge);
+            ship = new Ship(7, 0, ShipOrientation.Vertical, ShipType.Battleship);
             list.AddShip(ship);
-            ship = new Ship(9, 0, ShipOrientation.Vertical, ShipType.Super);
+            ship = new Ship(9, 0, ShipOrientation.Vertical, ShipType.AircraftCarrier);
             list.AddShip(ship);
 
             return list;

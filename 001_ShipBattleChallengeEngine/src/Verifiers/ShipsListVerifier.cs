@@ -52,8 +52,8 @@ namespace ShipBattleChallenge.Engine.Verifiers
             {
                 if (   ship.X < 0
                     || ship.Y < 0
-                    || ship.X + (ship.Orientation == ShipOrientation.Horizontal ? (int)ship.ShipType : 0) - 1 > rules.MaxX
-                    || ship.Y + (ship.Orientation == ShipOrientation.Vertical ? (int)ship.ShipType : 0) - 1 > rules.MaxY)
+                    || ship.X + (ship.Orientation == ShipOrientation.Horizontal ? (int)ship.ShipType : 1) - 1 > rules.MaxX
+                    || ship.Y + (ship.Orientation == ShipOrientation.Vertical ? (int)ship.ShipType : 1) - 1 > rules.MaxY)
                 {
                     // Only the first offending ship is marked.
                     ship.SetShipIsNotCorrect();
@@ -89,7 +89,7 @@ namespace ShipBattleChallenge.Engine.Verifiers
             foreach (var ship in ships)
             {
                 // Each ship uses one allowance of its type; going below zero means too many of
-                // that type, while too few are not caught here.
+                // that type.
                 rules.ShipsQuantity[ship.ShipType]--;
                 if (rules.ShipsQuantity[ship.ShipType] < 0)
                 {
@@ -98,7 +98,8 @@ namespace ShipBattleChallenge.Engine.Verifiers
                 }
             }
 
-            return true;
+            // An allowance left over means too few ships of that type.
+            return rules.ShipsQuantity.Values.All(q => q == 0);
         }
     }
 }

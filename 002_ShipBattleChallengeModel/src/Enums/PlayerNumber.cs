@@ -5,7 +5,7 @@ namespace ShipBattleChallenge.Model.Enums
     /// </summary>
     public enum PlayerNumber
     {
-        PlayerOne,
-        PlayerTwo
+        One,
+        Two
     }
 }

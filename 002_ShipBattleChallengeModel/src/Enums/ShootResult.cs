@@ -7,6 +7,7 @@ namespace ShipBattleChallenge.Model.Enums
     {
         Mishit = 1,
         Hit = 2,
-        HitAndDestroyed = 3
+        HitAndDestroyed = 3,
+        Finished = 4
     }
 }
