@@ -73,12 +73,13 @@ namespace ShipBattleChallenge.Tests
         {
             GameMaster gameMaster = CreateGame(SamplePath);
             gameMaster.InitGame();
-            TestPlayer player = new TestPlayer().Fires(10, 0).Fires(0, 10).Fires(3, 0);
+            TestPlayer player = new TestPlayer().Fires(10, 0).Fires(0, 10).Fires(3, 0).Fires(3, 1);
             gameMaster._playerTwo = player;
 
             Assert.Equal(ShootResult.Finished, gameMaster.PerformGameStep(PlayerNumber.Two));
             Assert.Equal(ShootResult.Finished, gameMaster.PerformGameStep(PlayerNumber.Two));
             player.ShootDelay = 700;
+            Assert.Equal(ShootResult.Finished, gameMaster.PerformGameStep(PlayerNumber.Two));
             Assert.Equal(ShootResult.Finished, gameMaster.PerformGameStep(PlayerNumber.Two));
             Assert.Empty(_shoots);
             Assert.Empty(player.Learned);
@@ -120,6 +121,11 @@ namespace ShipBattleChallenge.Tests
             Assert.False(_initialized.PlayerOneShips.Ships[0].IsCorrect);
             Assert.Equal(5, _initialized.PlayerTwoShips.Ships.Count);
             Assert.Empty(_shoots);
+
+            // A host need not listen to any event.
+            gameMaster = new GameMaster(SamplePath, SamplePath, 1);
+            gameMaster.InitGame();
+            Assert.Equal(ShootResult.Finished, gameMaster.PerformGameStep(PlayerNumber.One));
         }
     }
 }

@@ -38,12 +38,12 @@ namespace ShipBattleChallenge.Engine
             spEa.Shoot = shoot;
             spEa.Result = result;
             spEa.OponentShipsLeft = target.Ships.Count;
-            _playerShootPerformed(this, spEa);
+            _playerShootPerformed?.Invoke(this, spEa);
 
             if (target.Ships.Count == 0)
             {
                 _gameFinished = true;
-                _gameFinishedHandler(this, new GameFinishedEventArgs(player));
+                _gameFinishedHandler?.Invoke(this, new GameFinishedEventArgs(player));
             }
             return result == ShootResult.Mishit ? ShootResult.Finished : result;
         }

@@ -106,22 +106,20 @@ namespace ShipBattleChallenge.Engine
                     _gameInitialized = false;
                     GameFinishedEventArgs feEa = new GameFinishedEventArgs(PlayerNumber.Two);
                     feEa.Message = e.Message;
-                    // Throws if no GameFinished listener is attached; that is then caught below
-                    // and rethrown as a generic exception.
-                    _gameFinishedHandler(this, feEa);
+                    _gameFinishedHandler?.Invoke(this, feEa);
                 }
-                // The second fleet is checked even when the first failed, so GameFinished may be
-                // raised twice.
+                // The second fleet is checked even when the first failed, so its ships are marked
+                // too; GameFinished is raised only for the first failure.
                 try
                 {
                     shipsVerifier.Verify(_playerTwoShips);
                 }
                 catch (ShipsListVerificationFailedException e)
                 {
-                    _gameInitialized = false;
                     GameFinishedEventArgs feEa = new GameFinishedEventArgs(PlayerNumber.One);
                     feEa.Message = e.Message;
-                    _gameFinishedHandler(this, feEa);
+                    if (_gameInitialized) _gameFinishedHandler?.Invoke(this, feEa);
+                    _gameInitialized = false;
                 }
             }
             catch (Exception e)
@@ -130,8 +128,8 @@ namespace ShipBattleChallenge.Engine
                 UnloadGame();
                 throw new Exception("InitGame exception " + e.Message, e);
             }
-            // Raised even after a failed fleet check, and throws if no listener is attached.
-            this._gameInitializationFinished(this, new GameInitializedEventArgs(_playerOneShips, _playerTwoShips));
+            // Raised even after a failed fleet check.
+            this._gameInitializationFinished?.Invoke(this, new GameInitializedEventArgs(_playerOneShips, _playerTwoShips));
         }
         /// <summary>
         /// Each player keeps shooting until a step returns Finished, then the turn passes;

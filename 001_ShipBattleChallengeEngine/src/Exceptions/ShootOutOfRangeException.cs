@@ -3,7 +3,7 @@ using System;
 namespace ShipBattleChallenge.Engine.Exceptions
 {
     /// <summary>
-    /// Raised when a shot coordinate exceeds MaxX or MaxY.
+    /// Raised when a shot coordinate is below zero or exceeds MaxX or MaxY.
     /// </summary>
     public class ShootOutOfRangeException : Exception
     {

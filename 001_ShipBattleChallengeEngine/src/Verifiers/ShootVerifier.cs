@@ -29,10 +29,11 @@ namespace ShipBattleChallenge.Engine.Verifiers
 
             try
             {
-                // The completion callback sets shootFinished, which is read only after the sleep.
+                // The completion callback sets shootFinished, which is read only after the sleep;
+                // a shot that timed out earlier may set it late, so this call must be complete too.
                 IAsyncResult ior = shootMethod.BeginInvoke(new AsyncCallback(ShootFinishedOperations), null);
                 System.Threading.Thread.Sleep(rules.MaxShootTime);
-                if (shootFinished)
+                if (shootFinished && ior.IsCompleted)
                 {
                     shoot = shootMethod.EndInvoke(ior);
                 }
@@ -46,8 +47,8 @@ namespace ShipBattleChallenge.Engine.Verifiers
                 throw new ShootException("Exception during shoot");
             }
 
-            // Only the upper bounds are checked; a coordinate equal to MaxX or MaxY passes.
-            if (shoot.X > rules.MaxX || shoot.Y > rules.MaxY)
+            // The board spans 0..MaxX and 0..MaxY; a coordinate equal to MaxX or MaxY passes.
+            if (shoot.X < 0 || shoot.Y < 0 || shoot.X > rules.MaxX || shoot.Y > rules.MaxY)
             {
                 throw new ShootOutOfRangeException("Shoot out of board");
             }
