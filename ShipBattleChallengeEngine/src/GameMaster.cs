@@ -139,17 +139,16 @@ namespace ShipBattleChallenge.Engine
         {
             if (_gameInitialized && !_gameFinished)
             {
-                ShootResult result;
                 while (!_gameFinished && ContinueGame)
                 {
-                    while ((result = PerformGameStep(PlayerNumber.One)) != ShootResult.Finished && !_gameFinished)
+                    while (PerformGameStep(PlayerNumber.One) != ShootResult.Finished && !_gameFinished)
                     {
                         System.Threading.Thread.Sleep((GameSpeed - 1) * 200);
                     }
                     if (!_gameFinished)
                     {
                         System.Threading.Thread.Sleep((GameSpeed - 1) * 200);
-                        while ((result = PerformGameStep(PlayerNumber.Two)) != ShootResult.Finished && !_gameFinished)
+                        while (PerformGameStep(PlayerNumber.Two) != ShootResult.Finished && !_gameFinished)
                         {
                             System.Threading.Thread.Sleep((GameSpeed - 1) * 200);
                         }
